@@ -1,3 +1,5 @@
+using SyveNor.HexViewerControl;
+
 namespace HexViewer {
     partial class Form1 {
         private System.ComponentModel.IContainer components = null;

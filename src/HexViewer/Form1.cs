@@ -42,8 +42,8 @@ namespace HexViewer {
             get { return m_Editable; }
             set {
                 m_Editable = value;
-                // The edit panel is hidden whatever value is set.
-                this.panelEditViewer.Visible = false;
+                // The edit panel shows only while the view is editable.
+                this.panelEditViewer.Visible = value;
                 hexVewerWithAdsControl2.Editable = value;
             }
         }
@@ -382,9 +382,9 @@ namespace HexViewer {
         }
 
         /// <summary>
-        /// The item's text is only spaces, so this painting is its visible label. All pieces start
-        /// at width minus the measured width of the SyveNor string, on the top row. The second
-        /// piece starts where "pr" ends, drawn over the "o", and the third starts after "pro".
+        /// The item's text is only spaces, so this painting is its visible label. The pieces are laid
+        /// from width minus the measured width of the SyveNor string, on the top row, each one
+        /// starting where the one before it ends: the second after "pro", the third after "proX".
         /// Selecting the item swaps the two brushes.
         /// </summary>
         private void toolStripMenuItemSyveNor_Paint(object sender, PaintEventArgs e) {
@@ -407,10 +407,10 @@ namespace HexViewer {
 
                 float txtWidth = sf.Width;
                 e.Graphics.DrawString("pro", drawFont, redBrush, width - txtWidth, x);
-                sf = e.Graphics.MeasureString("pr", drawFont);
+                sf = e.Graphics.MeasureString("pro", drawFont);
                 offset = (int)sf.Width;
                 e.Graphics.DrawString("X", drawFont, blackBrush, width - txtWidth + offset, x);
-                offset = (int)e.Graphics.MeasureString("pro", drawFont).Width;
+                offset = (int)e.Graphics.MeasureString("proX", drawFont).Width;
                 e.Graphics.DrawString("oft", drawFont, redBrush, width - txtWidth + offset, x);
             }
         }

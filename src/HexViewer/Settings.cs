@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Drawing;
-using ProXoft.HexViewerControl;
-using Proxoft.HexOrTextInputBox;
+using SyveNor.HexViewerControl;
+using HexViewerControl;
 
 namespace HexViewer
 {
@@ -91,8 +91,8 @@ namespace HexViewer
             set { m_AddressViewMode = value; }
         }
 
-        ProXoft.HexViewerControl.HexViewerDataDispalyModes m_FirstColumnViewMode;
-        public ProXoft.HexViewerControl.HexViewerDataDispalyModes FirstColumnViewMode
+        SyveNor.HexViewerControl.HexViewerDataDispalyModes m_FirstColumnViewMode;
+        public SyveNor.HexViewerControl.HexViewerDataDispalyModes FirstColumnViewMode
         {
             get { return m_FirstColumnViewMode; }
             set { m_FirstColumnViewMode = value; }
@@ -101,8 +101,8 @@ namespace HexViewer
         /// <summary>
         /// FirstColumnViewMode has no initializer and starts at the enum's zero value.
         /// </summary>
-        ProXoft.HexViewerControl.HexViewerDataDispalyModes m_SecondColumnViewMode=ProXoft.HexViewerControl.HexViewerDataDispalyModes.Ansi;
-        public ProXoft.HexViewerControl.HexViewerDataDispalyModes SecondColumnViewMode
+        SyveNor.HexViewerControl.HexViewerDataDispalyModes m_SecondColumnViewMode=SyveNor.HexViewerControl.HexViewerDataDispalyModes.Ansi;
+        public SyveNor.HexViewerControl.HexViewerDataDispalyModes SecondColumnViewMode
         {
             get { return m_SecondColumnViewMode; }
             set { m_SecondColumnViewMode = value; }

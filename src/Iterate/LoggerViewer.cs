@@ -706,7 +706,7 @@ namespace Iterate
       // we read new file
       //
       loggerLines.Clear();
-      if (!sFileName.Contains(":"))
+      if (!Path.IsPathRooted(sFileName))
       {
         sFileName = Path.GetDirectoryName(Log.LogPath) + "\\" + sFileName;
       }
@@ -731,9 +731,9 @@ namespace Iterate
     }
 
     /// <summary>
-    /// Rows arrive numbered from zero within this batch, so each is shifted by the lines already
-    /// held: with 250 lines loaded, a batch row numbered 3 becomes 253. RawListItem is changed
-    /// through a copy and then added, so the copy's values are what end up in the list.
+    /// Rows arrive numbered from one within each batch, so each is shifted by the lines already
+    /// held: with 250 lines loaded, a batch row numbered 3 becomes 253. The items are the batch's
+    /// own, renumbered in place and then added.
     /// </summary>
     private void ReadLogCallBackForPartial(List<RawListItem> RawList, bool Completed, Exception ex)
     {
@@ -784,7 +784,7 @@ namespace Iterate
       //
       // not creating a whole new file
       //
-      if (!sFileName.Contains(":"))
+      if (!Path.IsPathRooted(sFileName))
       {
         sFileName = Path.GetDirectoryName(Log.LogPath) + "\\" + sFileName;
       }
@@ -809,13 +809,13 @@ namespace Iterate
     }
 
     /// <summary>
-    /// Paths without a drive colon are taken relative to the log directory, so "Test.log" becomes
+    /// Paths that are not full paths are taken relative to the log directory, so "Test.log" becomes
     /// the folder of Log.LogPath plus "\Test.log". Only when that full path equals the file already
     /// loaded are just the added lines read; any other name reloads from scratch.
     /// </summary>
     private void ReadLogFileSmartWay(string FileName)
     {
-      if (!FileName.Contains(":"))
+      if (!Path.IsPathRooted(FileName))
       {
         FileName = Path.GetDirectoryName(Log.LogPath) + "\\" + FileName;
       }

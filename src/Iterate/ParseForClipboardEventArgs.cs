@@ -115,8 +115,8 @@ namespace Iterate
 
           /// <summary>
           /// Reads only the lines appended since the previous call; pass 0 as LastStreamSize to
-          /// read the whole file. Row numbers restart at 1 on each call. StreamSize is always left
-          /// at 0.
+          /// read the whole file. Row numbers restart at 1 on each call and each batch. StreamSize is
+          /// always left at 0.
           /// </summary>
           public static bool ReadAddedLinesOfLogFile(string sFileName, int MaxLinesToShow, int MaxLinesToReturn, out long FileSize, out long StreamSize, ref long LastStreamSize, DelegateCallbackMethod toCall)
           {
@@ -145,9 +145,7 @@ namespace Iterate
                           int rowNumber = 0;
                           while (!sr.EndOfStream)
                           {
-                              RawListItem item;
-                              // RawListItem is a struct, since its fields are set without new, so
-                              // the list holds copies.
+                              RawListItem item = new RawListItem();
                               item.RowNumber = ++rowNumber;
                               item.unParsedLine = sr.ReadLine();
                               RawList.Add(item);
@@ -165,9 +163,11 @@ namespace Iterate
                               {
                                   // The callback gets the same list instance, which is cleared
                                   // right after, so it must copy what it keeps. Completed is true
-                                  // on every batch and never marks the last one.
+                                  // on every batch and never marks the last one. Each batch is
+                                  // numbered from 1, as the callback adds the lines it holds.
                                   toCall(RawList, true, null);
                                   RawList.Clear();
+                                  rowNumber = 0;
                               }
                           }
                       }
@@ -204,8 +204,8 @@ namespace Iterate
             System.Collections.Generic.List<RawListItem> RawList = new System.Collections.Generic.List<RawListItem>();
             FileSize = 0;
             StreamSize = 0;
-            // A name without ':' is resolved relative to the log file's directory.
-            if (!sFileName.Contains(":"))
+            // A name that is not a full path is resolved relative to the log file's directory.
+            if (!System.IO.Path.IsPathRooted(sFileName))
             {
                 sFileName = System.IO.Path.GetDirectoryName(LogServices.Log.LogPath) + "\\" + sFileName;
             }
@@ -222,7 +222,7 @@ namespace Iterate
                         int rowNumber = 0;
                         while (!sr.EndOfStream)
                         {
-                            RawListItem item;
+                            RawListItem item = new RawListItem();
                             item.RowNumber = ++rowNumber;
                             item.unParsedLine = sr.ReadLine();
                             RawList.Add(item);
