@@ -14,7 +14,7 @@ namespace HexViewer.Tests
         // 48 00 69 00 E9 0A: "Hi" in UTF-16, then a Latin-1 letter and a line feed.
         static readonly byte[] Sample = { 0x48, 0x00, 0x69, 0x00, 0xE9, 0x0A };
 
-        readonly Form1 form = new Form1();
+        readonly Form1 form = NewForm1();
         readonly HexViewerWithAdsControl viewer;
 
         public Form1Tests()
@@ -215,7 +215,7 @@ namespace HexViewer.Tests
             form.Close();
 
             Controller.userSettings = new Settings();
-            using (Form1 next = new Form1())
+            using (Form1 next = NewForm1())
             {
                 next.Show();
                 var nextViewer = Field<HexViewerWithAdsControl>(next, "hexVewerWithAdsControl2");

@@ -41,7 +41,7 @@ namespace HexViewer.Tests
         [Fact]
         public void LogViewerDialogParsesEachLine()
         {
-            using (Form1 form = new Form1())
+            using (Form1 form = NewForm1())
             {
                 Log.LogThis("debug entry for the viewer", eloglevel.debug);
                 Log.LogThis("error entry: disk full", eloglevel.error);

@@ -15,6 +15,17 @@ namespace HexViewer.Tests
     {
         const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
+        static TestSupport()
+        {
+            // The settings the tests save stay apart from the user's own.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "hv-tests-config"));
+        }
+
+        public static Form1 NewForm1()
+        {
+            return new Form1();
+        }
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, Members).GetValue(owner);
