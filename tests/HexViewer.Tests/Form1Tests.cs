@@ -117,28 +117,6 @@ namespace HexViewer.Tests
             Assert.Equal(11, viewer.SelectedAddress);
         }
 
-        /// <summary>Runs the Find dialog from the Search menu; returns the message boxes it showed.</summary>
-        System.Collections.Generic.List<Form> Find(bool hex, string text)
-        {
-            Form dialog = null;
-            var forms = WithForms(() => Call(form, "toolStripMenuItemFind_Click", null, EventArgs.Empty), f =>
-            {
-                if (f.Controls.Find("textBoxFind", true).Length == 0)
-                {
-                    f.Close();
-                    return;
-                }
-                dialog = f;
-                f.Controls.Find("textBoxFind", true)[0].Text = text;
-                ((RadioButton)f.Controls.Find(hex ? "radioButtonHex" : "radioButtonText", true)[0]).Checked = true;
-                ((Button)f.Controls.Find("buttonFindNext", true)[0]).PerformClick();
-                f.Close();
-            });
-            Assert.NotNull(dialog);
-            forms.Remove(dialog);
-            return forms;
-        }
-
         [Fact]
         public void GoToSelectsAddressFillsEditPanelAndRefusesPastEnd()
         {
@@ -154,22 +132,39 @@ namespace HexViewer.Tests
             Assert.Equal(0x21, viewer.SelectedAddress);
         }
 
+        System.Collections.Generic.List<Form> Find(bool hex, string text)
+        {
+            return UseDialog("toolStripMenuItemFind_Click", "textBoxFind", text, "buttonFindNext", hex ? "radioButtonHex" : "radioButtonText");
+        }
+
         System.Collections.Generic.List<Form> GoTo(string address)
         {
+            return UseDialog("toolStripMenuItemGoTo_Click", "textBoxAddress", address, "buttonGo", null);
+        }
+
+        /// <summary>
+        /// Opens a dialog through its Search menu handler, fills its text box, picks the radio
+        /// button and clicks the button; returns the message boxes it showed.
+        /// </summary>
+        System.Collections.Generic.List<Form> UseDialog(string handler, string textBox, string text, string button, string radio)
+        {
             Form dialog = null;
-            var forms = WithForms(() => Call(form, "toolStripMenuItemGoTo_Click", null, EventArgs.Empty), f =>
+            var forms = WithForms(() => Call(form, handler, null, EventArgs.Empty), f =>
             {
-                if (f.Controls.Find("textBoxAddress", true).Length == 0)
+                if (f.Controls.Find(textBox, true).Length == 0)
                 {
                     f.Close();
                     return;
                 }
                 dialog = f;
-                f.Controls.Find("textBoxAddress", true)[0].Text = address;
-                ((Button)f.Controls.Find("buttonGo", true)[0]).PerformClick();
+                f.Controls.Find(textBox, true)[0].Text = text;
+                if (radio != null)
+                    ((RadioButton)f.Controls.Find(radio, true)[0]).Checked = true;
+                ((Button)f.Controls.Find(button, true)[0]).PerformClick();
                 if (f.Visible)
                     f.Close();
             });
+            Assert.NotNull(dialog);
             forms.Remove(dialog);
             return forms;
         }
@@ -198,7 +193,7 @@ namespace HexViewer.Tests
             Call(form, "toolStripMenuItemCloseFile_Click", null, EventArgs.Empty);
             Assert.Equal("Binary Viewer", form.Text);
             Assert.Null(viewer.ActiveViewer);
-            Assert.Equal(0, viewer.ContextMenuADS.Items.Count);
+            Assert.Empty(viewer.ContextMenuADS.Items);
             Assert.False(Item("toolStripMenuItemCloseFile").Enabled);
             Assert.False(Item("toolStripMenuItemSearch").Enabled);
             Assert.False(viewer.ContextMenuADS.Enabled);
