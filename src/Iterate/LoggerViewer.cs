@@ -330,9 +330,9 @@ namespace Iterate
     }
     
     /// <summary>
-    /// The watcher thread only raises m_RefreshRequested, and this tick, every 3000 ms on the UI
-    /// thread, does the real work. The flag is cleared only while the control is visible, so
-    /// changes made while hidden are shown once it becomes visible again.
+    /// The watcher thread only raises m_RefreshRequested, and this tick, every MinRefreshTimeInMs
+    /// on the UI thread, does the real work. The flag is cleared only while the control is
+    /// visible, so changes made while hidden are shown once it becomes visible again.
     /// </summary>
     private void timer1_Tick(object sender, System.EventArgs e)
     {
@@ -479,6 +479,7 @@ namespace Iterate
       set
       {
         m_MinRefreshTimeInMs = value;
+        timer1.Interval = value;
       }
     }
     
@@ -731,13 +732,13 @@ namespace Iterate
     }
 
     /// <summary>
-    /// Rows arrive numbered from one within each batch, so each is shifted by the lines already
-    /// held: with 250 lines loaded, a batch row numbered 3 becomes 253. The items are the batch's
-    /// own, renumbered in place and then added.
+    /// Rows arrive numbered from one within each batch, so each is shifted by the number of the
+    /// last row held: with lines up to 250 loaded, a batch row numbered 3 becomes 253. The items
+    /// are the batch's own, renumbered in place and then added.
     /// </summary>
     private void ReadLogCallBackForPartial(List<RawListItem> RawList, bool Completed, Exception ex)
     {
-      int offset = loggerLines.Count;
+      int offset = loggerLines.Count == 0 ? 0 : loggerLines[loggerLines.Count - 1].RowNumber;
       foreach (RawListItem RawItem in RawList)
       {
     	RawListItem newItem = RawItem;

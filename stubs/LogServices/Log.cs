@@ -1,6 +1,7 @@
 // Stand-in for the maker's logging library (namespace LogServices), which can't be had here.
 // It holds only the members the program calls. Entries are kept in memory until Flush appends
-// them to LogName, one line each: yyyy/MM/dd-HH.mm.ss:type:message
+// them to LogName, one line each: yyyy/MM/dd-HH.mm.ss:type:message. What is still held when the
+// process ends is flushed then.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -34,6 +35,11 @@ namespace LogServices
     {
         private static readonly string[] TypeNames = { "debug", "info", "error", "fatal" };
         private static readonly List<string> Entries = new List<string>();
+
+        static Log()
+        {
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => Flush();
+        }
 
         public static string LogPath { get; set; }
         public static string LogName { get; set; }

@@ -144,6 +144,23 @@ namespace HexViewer.Tests
         }
 
         [Fact]
+        public void RefreshWithMaxLinesNumbersRowsByFileLine()
+        {
+            using (var form = new Form())
+            {
+                LoggerViewer viewer = ViewerInForm(form);
+                viewer.MaxLinesToShow = 100;
+                string path = LogFile(3);
+                viewer.ViewedFile = path;
+                File.AppendAllLines(path, Enumerable.Range(4, 250).Select(i => "line " + i));
+                viewer.RefreshView();
+                File.AppendAllLines(path, Enumerable.Range(254, 150).Select(i => "line " + i));
+                viewer.RefreshView();
+                Assert.Equal(403, viewer.LoggerLines.Last().RowNumber);
+            }
+        }
+
+        [Fact]
         public void GetFirstNonEmptySearchesBackwardsFromTheLineBefore()
         {
             using (var form = new Form())
