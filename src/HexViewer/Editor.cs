@@ -44,15 +44,14 @@ namespace HexViewer
 				editJouralItem last = Journal[Journal.Count - 1];
 
 				//if the new byte array is wirhin the last item range
-				if (last.Action == EditActions.Edit && (address >= last.startAddress - 1d && address <= last.endAddress + 1d)) {
+				if (last.Action == EditActions.Edit && (address >= last.startAddress && address <= last.endAddress + 1d)) {
 					List<byte> lst = last.values;
 					//set the array value
-					int shift = (int)(address - last.startAddress - 1);
-					last.endAddress += Math.Max(last.endAddress, last.startAddress + shift + b.Length);
+					int shift = (int)(address - last.startAddress);
+					last.endAddress = Math.Max(last.endAddress, last.startAddress + shift + b.Length - 1);
 					for (int i = 0; i < b.Length; i++) {
-						// Adding happens only when the index is past Count; an index equal to
-						// Count goes through the indexer.
-						if (shift + i > lst.Count) {
+						// An index at Count is past the last byte held, so that byte is added.
+						if (shift + i >= lst.Count) {
 							lst.Add(b[i]);
 						} else {
 							lst[shift + i] = b[i];
@@ -64,11 +63,9 @@ namespace HexViewer
 
 			//if not, a new list
 			editJouralItem newitem = new editJouralItem();
-			// New entries are always recorded as Insert, so no entry is ever an Edit and the merge
-			// branch above cannot be reached.
-			newitem.Action = EditActions.Insert;
+			newitem.Action = EditActions.Edit;
 			newitem.startAddress = address;
-			newitem.endAddress = address;
+			newitem.endAddress = address + b.Length - 1;
 			newitem.Timestamp = DateTime.Now;
 			newitem.values = new List<byte>();
 			for (int i = 0; i < b.Length; i++) {
@@ -90,13 +87,12 @@ namespace HexViewer
 				editJouralItem last = Journal[Journal.Count - 1];
 				// Inserts merge under the same neighbour rule as edits, and each merge moves
 				// endAddress on by the number of bytes added.
-				if (last.Action == EditActions.Insert && (address >= last.startAddress - 1d && address <= last.endAddress + 1d)) {
+				if (last.Action == EditActions.Insert && (address >= last.startAddress && address <= last.endAddress + 1d)) {
 					List<byte> lst = last.values;
 					int shift = (int)(address - last.startAddress - 1);
 					for (int i = 0; i < b.Length; i++) {
-						// Every byte goes in at the same index, so a multi-byte block is stored in
-						// reverse order.
-						lst.Insert(shift + 1, b[i]);
+						// Each byte goes in after the one before it, so a block keeps its order.
+						lst.Insert(shift + 1 + i, b[i]);
 					}
 					last.endAddress += b.Length;
 					return;
@@ -106,7 +102,7 @@ namespace HexViewer
 			editJouralItem newitem = new editJouralItem();
 			newitem.Action = EditActions.Insert;
 			newitem.startAddress = address;
-			newitem.endAddress = address;
+			newitem.endAddress = address + b.Length - 1;
 			newitem.Timestamp = DateTime.Now;
 			newitem.values = new List<byte>();
 			for (int i = 0; i < b.Length; i++) {

@@ -32,8 +32,8 @@ namespace HexViewer {
             toolStripMenuItemSEparator1.Visible = Editable;
 
             setupMenus();
-            // The ADS context menu stays disabled until OpenFile succeeds, and closing the file
-            // disables it again.
+            // The ADS context menu stays disabled until OpenFile succeeds, and closing the file or
+            // a failed open disables it again.
             hexVewerWithAdsControl2.ContextMenuADS.Enabled = false;
         }
 
@@ -237,6 +237,7 @@ namespace HexViewer {
             } catch (Exception ex) {
                 m_IsFileOpen = false;
                 setupMenus();
+                hexVewerWithAdsControl2.ContextMenuADS.Enabled = false;
                 // A failure whose message is exactly "File is empty" shows no dialog and writes no
                 // log entry, but the file still counts as not open.
                 if (ex.Message != "File is empty") {
@@ -254,12 +255,15 @@ namespace HexViewer {
         }
 
         void m_FileWatcher_Renamed(object sender, RenamedEventArgs e) {
-            if (!m_FileWatcher.EnableRaisingEvents) {
+            // Read once: the UI thread may drop the watcher meanwhile, and then there is nothing
+            // left to tell.
+            FileSystemWatcher watcher = m_FileWatcher;
+            if (watcher == null || !watcher.EnableRaisingEvents) {
                 return;
             }
             // Switched off so a rename raises one notice. RenameView re-enables whichever watcher
             // exists after reopening.
-            m_FileWatcher.EnableRaisingEvents = false;
+            watcher.EnableRaisingEvents = false;
             RenameView(e.OldFullPath, e.FullPath);
         }
 
@@ -279,12 +283,14 @@ namespace HexViewer {
 
         void m_FileWatcher_Deleted(object sender, FileSystemEventArgs e) {
             // The watcher is torn down on the watcher thread before marshalling, so no further
-            // events for the vanished file reach the form.
-            if (m_FileWatcher != null) {
-                m_FileWatcher.Changed -= new FileSystemEventHandler(m_FileWatcher_Changed);
-                m_FileWatcher.Deleted -= new FileSystemEventHandler(m_FileWatcher_Deleted);
-                m_FileWatcher.Renamed -= new RenamedEventHandler(m_FileWatcher_Renamed);
-                m_FileWatcher.Dispose();
+            // events for the vanished file reach the form. It is read once, as in
+            // m_FileWatcher_Renamed.
+            FileSystemWatcher watcher = m_FileWatcher;
+            if (watcher != null) {
+                watcher.Changed -= new FileSystemEventHandler(m_FileWatcher_Changed);
+                watcher.Deleted -= new FileSystemEventHandler(m_FileWatcher_Deleted);
+                watcher.Renamed -= new RenamedEventHandler(m_FileWatcher_Renamed);
+                watcher.Dispose();
                 m_FileWatcher = null;
             }
             CloseView(e.FullPath);
@@ -306,12 +312,14 @@ namespace HexViewer {
         /// Raised on a watcher thread, not the UI thread.
         /// </summary>
         void m_FileWatcher_Changed(object sender, FileSystemEventArgs e) {
-            if (!m_FileWatcher.EnableRaisingEvents) {
+            // Read once, as in m_FileWatcher_Renamed.
+            FileSystemWatcher watcher = m_FileWatcher;
+            if (watcher == null || !watcher.EnableRaisingEvents) {
                 return;
             }
             // The watcher is switched off before asking, so the burst of Changed events that one
             // save can raise produces a single question. RefreshView switches it back on.
-            m_FileWatcher.EnableRaisingEvents = false;
+            watcher.EnableRaisingEvents = false;
             RefreshView(e.FullPath);
         }
 
@@ -621,6 +629,7 @@ namespace HexViewer {
         private void toolStripMenuItemAbout_DisplayStyleChanged(object sender, EventArgs e) {
             AboutDialog dlg = new AboutDialog();
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         private void toolStripMenuItemHelpWeb_Click(object sender, EventArgs e) {

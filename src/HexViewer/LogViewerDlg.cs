@@ -77,9 +77,12 @@ namespace HexViewer
                         string date = timeStamptString.Substring(0, dateTimeSepIndex);
                         string time = timeStamptString.Substring(dateTimeSepIndex + 1);
                         time = time.Replace('.', ':');
-                        // Both Parse calls use the current culture and throw on text they cannot
-                        // read; nothing in this getter catches that.
-                        return DateTime.Parse(date).Add(TimeSpan.Parse(time));
+                        // Both use the current culture. Text that reads as no date and time, such
+                        // as a stack line, falls through to the empty string below.
+                        DateTime day;
+                        TimeSpan clock;
+                        if (DateTime.TryParse(date, out day) && TimeSpan.TryParse(time, out clock))
+                            return day.Add(clock);
                     }
                 }
                 // Lines without a stamp give an empty string, so this column holds both DateTime

@@ -49,6 +49,10 @@ namespace Iterate
     {
       InitializeComponent();
       this.FullRowSelect = true;
+      this.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(LoggerViewer_ColumnClick);
+      this.Resize += new System.EventHandler(LoggerViewer_Resize);
+      this.timer1.Tick += new System.EventHandler(timer1_Tick);
+      this.ContextMenuStrip = contextMenuStrip1;
       InitializePrinter();
     }
 	
@@ -175,6 +179,7 @@ namespace Iterate
     {
       if( disposing )
       {
+        SetAutorefresh(false);
         if (components != null) 
         {
           components.Dispose();
@@ -332,7 +337,8 @@ namespace Iterate
     /// <summary>
     /// The watcher thread only raises m_RefreshRequested, and this tick, every MinRefreshTimeInMs
     /// on the UI thread, does the real work. The flag is cleared only while the control is
-    /// visible, so changes made while hidden are shown once it becomes visible again.
+    /// visible, so changes made while hidden are shown once it becomes visible again. It is
+    /// cleared before the file is read, so a change raised during the read is read on a later tick.
     /// </summary>
     private void timer1_Tick(object sender, System.EventArgs e)
     {
@@ -341,19 +347,13 @@ namespace Iterate
         if (this.m_FlushRequred) Log.Flush();
         if (this.m_RefreshRequested && this.Visible)
         {
+           this.m_RefreshRequested = false;
            threadSafeRefresh();
         }
       }
       catch (System.Exception exc)
       {
         Log.LogThis("LogViewer: Coudn't refresh view: " + exc.Message, eloglevel.error);
-      }
-      finally
-      {
-         if (this.Visible)
-         {
-            this.m_RefreshRequested = false;
-         }
       }
     }
     
@@ -541,6 +541,8 @@ namespace Iterate
     {
       if (status)
       {
+        // A watcher already running is released first, so only one watches at a time.
+        SetAutorefresh(false);
         if ((m_CurrentLogFile != null) && (m_CurrentLogFile.Length > 0))
         {
           string fpath = Path.GetDirectoryName(m_CurrentLogFile);
@@ -734,10 +736,12 @@ namespace Iterate
     /// <summary>
     /// Rows arrive numbered from one within each batch, so each is shifted by the number of the
     /// last row held: with lines up to 250 loaded, a batch row numbered 3 becomes 253. The items
-    /// are the batch's own, renumbered in place and then added.
+    /// are the batch's own, renumbered in place and then added. A failed read hands no list, and
+    /// adds nothing.
     /// </summary>
     private void ReadLogCallBackForPartial(List<RawListItem> RawList, bool Completed, Exception ex)
     {
+      if (RawList == null) return;
       int offset = loggerLines.Count == 0 ? 0 : loggerLines[loggerLines.Count - 1].RowNumber;
       foreach (RawListItem RawItem in RawList)
       {
@@ -751,10 +755,12 @@ namespace Iterate
 
     /// <summary>
     /// Used for a full reload, so row numbers are kept as given. When Preparse is on, each line is
-    /// also split on PreparseSeparator so that columns can use the split parts.
+    /// also split on PreparseSeparator so that columns can use the split parts. A failed read, such
+    /// as of a file not made yet, hands no list, and adds nothing.
     /// </summary>
     private void ReadLogCallBack(List<RawListItem> RawList, bool Completed, Exception ex)
     {
+      if (RawList == null) return;
       foreach(RawListItem RawItem in RawList)
 	  {
       	if (m_preparse){

@@ -197,6 +197,12 @@ namespace HexViewer.Tests
             Assert.False(Item("toolStripMenuItemCloseFile").Enabled);
             Assert.False(Item("toolStripMenuItemSearch").Enabled);
             Assert.False(viewer.ContextMenuADS.Enabled);
+
+            // A change or rename that the watcher raised as the file was closed finds no watcher.
+            string folder = Path.GetTempPath();
+            Call(form, "m_FileWatcher_Changed", null, new FileSystemEventArgs(WatcherChangeTypes.Changed, folder, "a"));
+            Call(form, "m_FileWatcher_Renamed", null, new RenamedEventArgs(WatcherChangeTypes.Renamed, folder, "b", "a"));
+            Assert.Equal("Binary Viewer", form.Text);
         }
 
         [Fact]

@@ -46,16 +46,16 @@ namespace HexViewer.Tests
                 Log.LogThis("debug entry for the viewer", eloglevel.debug);
                 Log.LogThis("error entry: disk full", eloglevel.error);
                 Log.Flush();
-                File.AppendAllText(Log.LogName, "a line with no stamp" + Environment.NewLine);
+                File.AppendAllText(Log.LogName, "a line with no stamp" + Environment.NewLine + "   at Stack-Frame.Method(): line 12" + Environment.NewLine);
                 LoggerViewer viewer = null;
                 object[][] rows = null;
                 string tip = null;
                 WithForms(() => Call(form, "viewAppliationLogFileToolStripMenuItem_Click", null, EventArgs.Empty), f =>
                 {
                     viewer = Field<LoggerViewer>(f, "loggerViewer1");
-                    rows = viewer.LoggerLines.Skip(viewer.LoggerLines.Count - 3)
+                    rows = viewer.LoggerLines.Skip(viewer.LoggerLines.Count - 4)
                         .Select(line => viewer.AllColumns.Select(c => c.AspectGetter(line)).ToArray()).ToArray();
-                    tip = viewer.CellToolTipGetter(viewer.AllColumns[3], viewer.LoggerLines[viewer.LoggerLines.Count - 2]);
+                    tip = viewer.CellToolTipGetter(viewer.AllColumns[3], viewer.LoggerLines[viewer.LoggerLines.Count - 3]);
                     f.Close();
                 });
                 Assert.NotNull(viewer);
@@ -64,6 +64,8 @@ namespace HexViewer.Tests
                 Assert.Equal(DateTime.Today, ((DateTime)rows[0][1]).Date);
                 Assert.Equal(new object[] { "error", "error entry: disk full" }, new[] { rows[1][2], rows[1][3] });
                 Assert.Equal(new object[] { "", "", "a line with no stamp" }, rows[2].Skip(1).ToArray());
+                // A stack line has a dash before its first colon but no date.
+                Assert.Equal("", rows[3][1]);
                 Assert.Equal("error entry: disk full", tip);
             }
         }
@@ -75,9 +77,9 @@ namespace HexViewer.Tests
             return path;
         }
 
-        static LoggerViewer ViewerInForm(Form form)
+        static LoggerViewer ViewerInForm(Form form, LoggerViewer viewer = null)
         {
-            var viewer = new LoggerViewer(new Container());
+            viewer = viewer ?? new LoggerViewer(new Container());
             var column = new OLVColumn();
             column.AspectGetter = row => ((RawListItem)row).unParsedLine;
             viewer.AllColumns.Add(column);
@@ -157,6 +159,32 @@ namespace HexViewer.Tests
                 File.AppendAllLines(path, Enumerable.Range(254, 150).Select(i => "line " + i));
                 viewer.RefreshView();
                 Assert.Equal(403, viewer.LoggerLines.Last().RowNumber);
+            }
+        }
+
+        [Fact]
+        public void AutorefreshFollowsAFileThatStartsLater()
+        {
+            using (var form = new Form())
+            {
+                // The parameterless constructor, as in the class's usage example.
+                LoggerViewer viewer = ViewerInForm(form, new LoggerViewer());
+                form.Show();
+                string path = TempFile(new byte[0]) + ".log";
+                viewer.ViewedFile = path;
+                Assert.Empty(viewer.LoggerLines);
+
+                File.WriteAllLines(path, new[] { "line 1", "line 2" });
+                viewer.Autorefresh = true;
+                viewer.MinRefreshTimeInMs = 100;
+                File.AppendAllLines(path, new[] { "line 3" });
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (DateTime.Now < end && viewer.LoggerLines.Count < 3)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                Assert.Equal(new[] { "line 1", "line 2", "line 3" }, viewer.LoggerLines.Select(l => l.unParsedLine));
             }
         }
 
