@@ -33,11 +33,11 @@ namespace HexViewer
 				//When the daily log is created, 
 				//	it has the current year, month and day from the computer.
 				//It means that I can delete ever any logfile that is older than the user preference.
-				DateTime l_FCD = System.IO.File.GetCreationTime(Files[i]);
+				DateTime creationTime = System.IO.File.GetCreationTime(Files[i]);
 				// A file is deleted once its creation time plus LogHistoryInDays lies in the past;
 				// with 7 days, a log created on the 1st at 09:00 goes on the first cleanup after
 				// the 8th at 09:00.
-				if (l_FCD.AddDays(Convert.ToDouble(userSettings.LogHistoryInDays)).Subtract(System.DateTime.Now).TotalSeconds < 0) {
+				if (creationTime.AddDays(Convert.ToDouble(userSettings.LogHistoryInDays)).Subtract(System.DateTime.Now).TotalSeconds < 0) {
 					//Delete all logs that are older than the user settings time
 					LogServices.Log.LogThis("Deleting log file: " + Files[i] + "because is older than " + userSettings.LogHistoryInDays + ".", LogServices.eloglevel.debug);
 					System.IO.File.Delete(Files[i]);

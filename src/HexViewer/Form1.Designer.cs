@@ -94,7 +94,7 @@ namespace HexViewer {
             this.toolStripButtonOpenFile.Name = "toolStripButtonOpenFile";
             this.toolStripButtonOpenFile.Size = new System.Drawing.Size(28, 28);
             this.toolStripButtonOpenFile.Text = "Open File";
-            this.toolStripButtonOpenFile.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.toolStripButtonOpenFile.Click += new System.EventHandler(this.toolStripButtonOpenFile_Click);
             // 
             // toolStripButton2
             // 
@@ -104,7 +104,7 @@ namespace HexViewer {
             this.toolStripButton2.Name = "toolStripButton2";
             this.toolStripButton2.Size = new System.Drawing.Size(28, 28);
             this.toolStripButton2.Text = "Search";
-            this.toolStripButton2.Click += new System.EventHandler(this.toolStripButton2_Click_1);
+            this.toolStripButton2.Click += new System.EventHandler(this.toolStripButton2_Click);
             // 
             // toolStripButton3
             // 
@@ -274,49 +274,49 @@ namespace HexViewer {
             this.hexToolStripMenuItem.Name = "hexToolStripMenuItem";
             this.hexToolStripMenuItem.Size = new System.Drawing.Size(197, 22);
             this.hexToolStripMenuItem.Text = "Hex";
-            this.hexToolStripMenuItem.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.hexToolStripMenuItem.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // decimal1byteToolStripMenuItem
             // 
             this.decimal1byteToolStripMenuItem.Name = "decimal1byteToolStripMenuItem";
             this.decimal1byteToolStripMenuItem.Size = new System.Drawing.Size(197, 22);
             this.decimal1byteToolStripMenuItem.Text = "Decimal 1-byte";
-            this.decimal1byteToolStripMenuItem.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.decimal1byteToolStripMenuItem.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // decimal2byteToolStripMenuItem
             // 
             this.decimal2byteToolStripMenuItem.Name = "decimal2byteToolStripMenuItem";
             this.decimal2byteToolStripMenuItem.Size = new System.Drawing.Size(197, 22);
             this.decimal2byteToolStripMenuItem.Text = "Decimal 2-byte";
-            this.decimal2byteToolStripMenuItem.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.decimal2byteToolStripMenuItem.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // octalToolStripMenuItem
             // 
             this.octalToolStripMenuItem.Name = "octalToolStripMenuItem";
             this.octalToolStripMenuItem.Size = new System.Drawing.Size(197, 22);
             this.octalToolStripMenuItem.Text = "Octal";
-            this.octalToolStripMenuItem.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.octalToolStripMenuItem.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // textASCIIToolStripMenuItem
             // 
             this.textASCIIToolStripMenuItem.Name = "textASCIIToolStripMenuItem";
             this.textASCIIToolStripMenuItem.Size = new System.Drawing.Size(197, 22);
             this.textASCIIToolStripMenuItem.Text = "Text (ASCII)";
-            this.textASCIIToolStripMenuItem.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.textASCIIToolStripMenuItem.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // textUnicodeToolStripMenuItem
             // 
             this.textUnicodeToolStripMenuItem.Name = "textUnicodeToolStripMenuItem";
             this.textUnicodeToolStripMenuItem.Size = new System.Drawing.Size(197, 22);
             this.textUnicodeToolStripMenuItem.Text = "Text (Unicode)";
-            this.textUnicodeToolStripMenuItem.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.textUnicodeToolStripMenuItem.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // textBigEndianUnicodeToolStripMenuItem
             // 
             this.textBigEndianUnicodeToolStripMenuItem.Name = "textBigEndianUnicodeToolStripMenuItem";
             this.textBigEndianUnicodeToolStripMenuItem.Size = new System.Drawing.Size(197, 22);
             this.textBigEndianUnicodeToolStripMenuItem.Text = "Text (Big Endian Unicode)";
-            this.textBigEndianUnicodeToolStripMenuItem.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.textBigEndianUnicodeToolStripMenuItem.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // toolStripMenuItem2mdColumnViewMode
             // 
@@ -338,49 +338,49 @@ namespace HexViewer {
             this.hexToolStripMenuItem1.Name = "hexToolStripMenuItem1";
             this.hexToolStripMenuItem1.Size = new System.Drawing.Size(197, 22);
             this.hexToolStripMenuItem1.Text = "Hex";
-            this.hexToolStripMenuItem1.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.hexToolStripMenuItem1.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // decimal1byteToolStripMenuItem1
             // 
             this.decimal1byteToolStripMenuItem1.Name = "decimal1byteToolStripMenuItem1";
             this.decimal1byteToolStripMenuItem1.Size = new System.Drawing.Size(197, 22);
             this.decimal1byteToolStripMenuItem1.Text = "Decimal 1-byte";
-            this.decimal1byteToolStripMenuItem1.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.decimal1byteToolStripMenuItem1.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // decimal2byteToolStripMenuItem1
             // 
             this.decimal2byteToolStripMenuItem1.Name = "decimal2byteToolStripMenuItem1";
             this.decimal2byteToolStripMenuItem1.Size = new System.Drawing.Size(197, 22);
             this.decimal2byteToolStripMenuItem1.Text = "Decimal 2-byte";
-            this.decimal2byteToolStripMenuItem1.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.decimal2byteToolStripMenuItem1.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // octalToolStripMenuItem1
             // 
             this.octalToolStripMenuItem1.Name = "octalToolStripMenuItem1";
             this.octalToolStripMenuItem1.Size = new System.Drawing.Size(197, 22);
             this.octalToolStripMenuItem1.Text = "Octal";
-            this.octalToolStripMenuItem1.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.octalToolStripMenuItem1.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // textASCIIToolStripMenuItem1
             // 
             this.textASCIIToolStripMenuItem1.Name = "textASCIIToolStripMenuItem1";
             this.textASCIIToolStripMenuItem1.Size = new System.Drawing.Size(197, 22);
             this.textASCIIToolStripMenuItem1.Text = "Text (ASCII)";
-            this.textASCIIToolStripMenuItem1.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.textASCIIToolStripMenuItem1.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // textUnicodeToolStripMenuItem1
             // 
             this.textUnicodeToolStripMenuItem1.Name = "textUnicodeToolStripMenuItem1";
             this.textUnicodeToolStripMenuItem1.Size = new System.Drawing.Size(197, 22);
             this.textUnicodeToolStripMenuItem1.Text = "Text (Unicode)";
-            this.textUnicodeToolStripMenuItem1.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.textUnicodeToolStripMenuItem1.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // textBigEndianUnicodeToolStripMenuItem1
             // 
             this.textBigEndianUnicodeToolStripMenuItem1.Name = "textBigEndianUnicodeToolStripMenuItem1";
             this.textBigEndianUnicodeToolStripMenuItem1.Size = new System.Drawing.Size(197, 22);
             this.textBigEndianUnicodeToolStripMenuItem1.Text = "Text (Big Endian Unicode)";
-            this.textBigEndianUnicodeToolStripMenuItem1.Click += new System.EventHandler(this.hexToolStripMenuItem_Click);
+            this.textBigEndianUnicodeToolStripMenuItem1.Click += new System.EventHandler(this.viewModeToolStripMenuItem_Click);
             // 
             // toolStripMenuItem3
             // 
@@ -415,7 +415,7 @@ namespace HexViewer {
             this.toolStripMenuItemAbout.Name = "toolStripMenuItemAbout";
             this.toolStripMenuItemAbout.Size = new System.Drawing.Size(128, 22);
             this.toolStripMenuItemAbout.Text = "&About...";
-            this.toolStripMenuItemAbout.Click += new System.EventHandler(this.toolStripMenuItemAbout_DisplayStyleChanged);
+            this.toolStripMenuItemAbout.Click += new System.EventHandler(this.toolStripMenuItemAbout_Click);
             // 
             // toolStripMenuItemPin
             // 

@@ -344,11 +344,10 @@ namespace HexViewer {
         }
 
         /// <summary>
-        /// Despite its name, this handles the Open toolbar button and, through
-        /// openToolStripMenuItem_Click, the Open menu item. The Search button toolStripButton2 uses
-        /// toolStripButton2_Click_1.
+        /// Handles the Open toolbar button and, through openToolStripMenuItem_Click, the Open menu
+        /// item.
         /// </summary>
-        private void toolStripButton2_Click(object sender, EventArgs e) {
+        private void toolStripButtonOpenFile_Click(object sender, EventArgs e) {
             // When InitialDirectory names an existing folder, the dialog starts at the root of the
             // drive holding the executable.
             if (!(InitialDirectory == "") && Directory.Exists(InitialDirectory)) {
@@ -361,7 +360,7 @@ namespace HexViewer {
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e) {
-            toolStripButton2_Click(null, null);
+            toolStripButtonOpenFile_Click(null, null);
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -399,7 +398,7 @@ namespace HexViewer {
             const string fontName = "Times New Roman";
             const string SyveNor = "SyveNor";
             int width = this.toolStripMenuItemSyveNor.Width;
-            int x = 0;
+            int y = 0;
             int offset = 0;
             Brush redBrush, blackBrush;
             if (this.toolStripMenuItemSyveNor.Selected) {
@@ -414,12 +413,12 @@ namespace HexViewer {
                 var sf = e.Graphics.MeasureString(SyveNor, drawFont);
 
                 float txtWidth = sf.Width;
-                e.Graphics.DrawString("pro", drawFont, redBrush, width - txtWidth, x);
+                e.Graphics.DrawString("pro", drawFont, redBrush, width - txtWidth, y);
                 sf = e.Graphics.MeasureString("pro", drawFont);
                 offset = (int)sf.Width;
-                e.Graphics.DrawString("X", drawFont, blackBrush, width - txtWidth + offset, x);
+                e.Graphics.DrawString("X", drawFont, blackBrush, width - txtWidth + offset, y);
                 offset = (int)e.Graphics.MeasureString("proX", drawFont).Width;
-                e.Graphics.DrawString("oft", drawFont, redBrush, width - txtWidth + offset, x);
+                e.Graphics.DrawString("oft", drawFont, redBrush, width - txtWidth + offset, y);
             }
         }
 
@@ -496,7 +495,7 @@ namespace HexViewer {
         /// the clicked item is checked, since each menu re-reads its checks from the viewer when it
         /// opens. Items whose names end in 1 drive viewer column 2.
         /// </summary>
-        private void hexToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void viewModeToolStripMenuItem_Click(object sender, EventArgs e) {
             uncheckViewModeMenuItems(0);
             uncheckViewModeMenuItems(1);
             ToolStripMenuItem source = (ToolStripMenuItem)sender;
@@ -626,7 +625,7 @@ namespace HexViewer {
             }
         }
 
-        private void toolStripMenuItemAbout_DisplayStyleChanged(object sender, EventArgs e) {
+        private void toolStripMenuItemAbout_Click(object sender, EventArgs e) {
             AboutDialog dlg = new AboutDialog();
             dlg.ShowDialog();
             dlg.Dispose();
@@ -723,7 +722,7 @@ namespace HexViewer {
             dlg.ShowDialog();
         }
 
-        private void toolStripButton2_Click_1(object sender, EventArgs e) {
+        private void toolStripButton2_Click(object sender, EventArgs e) {
             this.hexVewerWithAdsControl2.ShowFindDialog();
         }
 

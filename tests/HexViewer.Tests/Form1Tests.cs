@@ -78,10 +78,10 @@ namespace HexViewer.Tests
             };
             foreach (var mode in expected)
             {
-                Call(form, "hexToolStripMenuItem_Click", Item(mode.Item1), EventArgs.Empty);
+                Call(form, "viewModeToolStripMenuItem_Click", Item(mode.Item1), EventArgs.Empty);
                 Assert.Equal(mode.Item2, viewer.GetLineColumns(0)[1]);
                 // The same item of the second column's menu drives column 2.
-                Call(form, "hexToolStripMenuItem_Click", Item(mode.Item1 + "1"), EventArgs.Empty);
+                Call(form, "viewModeToolStripMenuItem_Click", Item(mode.Item1 + "1"), EventArgs.Empty);
                 Assert.Equal(mode.Item2, viewer.GetLineColumns(0)[2]);
             }
             viewer.SetViewMode(2, HexViewerDataDispalyModes.Ansi);
@@ -211,7 +211,7 @@ namespace HexViewer.Tests
             Drop(TempFile(Sample));
             form.Left = 40;
             form.Top = 30;
-            Call(form, "hexToolStripMenuItem_Click", Item("octalToolStripMenuItem"), EventArgs.Empty);
+            Call(form, "viewModeToolStripMenuItem_Click", Item("octalToolStripMenuItem"), EventArgs.Empty);
             viewer.BytesPerLine = 8;
             form.Close();
 
@@ -243,7 +243,7 @@ namespace HexViewer.Tests
         [Fact]
         public void AboutOpensAndWebHelpGoesToTheOpener()
         {
-            var dialogs = WithForms(() => Call(form, "toolStripMenuItemAbout_DisplayStyleChanged", null, EventArgs.Empty), f => f.Close());
+            var dialogs = WithForms(() => Call(form, "toolStripMenuItemAbout_Click", null, EventArgs.Empty), f => f.Close());
             Assert.IsType<AboutDialog>(Assert.Single(dialogs));
 
             string output = Path.GetTempFileName();
