@@ -37,7 +37,7 @@ namespace HexViewer
 				// A file is deleted once its creation time plus LogHistoryInDays lies in the past;
 				// with 7 days, a log created on the 1st at 09:00 goes on the first cleanup after
 				// the 8th at 09:00.
-				if (creationTime.AddDays(Convert.ToDouble(userSettings.LogHistoryInDays)).Subtract(System.DateTime.Now).TotalSeconds < 0) {
+				if (creationTime.AddDays(userSettings.LogHistoryInDays).Subtract(System.DateTime.Now).TotalSeconds < 0) {
 					//Delete all logs that are older than the user settings time
 					LogServices.Log.LogThis("Deleting log file: " + Files[i] + "because is older than " + userSettings.LogHistoryInDays + ".", LogServices.eloglevel.debug);
 					System.IO.File.Delete(Files[i]);
@@ -52,14 +52,9 @@ namespace HexViewer
 			if (!System.IO.Directory.Exists(logFolder)) {
 				System.IO.Directory.CreateDirectory(logFolder);
 			}
-			LogServices.Log log = new LogServices.Log();
 
 			//Set basic log properties
-			log.Init();
-
-			// Only the Init call is needed; every later setting goes through the static Log
-			// members.
-			log = null;
+			new LogServices.Log().Init();
 
 			//Set the log profile to custom
 			//Set the path for the log file

@@ -44,7 +44,7 @@ namespace HexViewer
 				editJouralItem last = Journal[Journal.Count - 1];
 
 				//if the new byte array is wirhin the last item range
-				if (last.Action == EditActions.Edit && (address >= last.startAddress && address <= last.endAddress + 1d)) {
+				if (last.Action == EditActions.Edit && (address >= last.startAddress && address <= last.endAddress + 1)) {
 					List<byte> lst = last.values;
 					//set the array value
 					int shift = (int)(address - last.startAddress);
@@ -87,7 +87,7 @@ namespace HexViewer
 				editJouralItem last = Journal[Journal.Count - 1];
 				// Inserts merge under the same neighbour rule as edits, and each merge moves
 				// endAddress on by the number of bytes added.
-				if (last.Action == EditActions.Insert && (address >= last.startAddress && address <= last.endAddress + 1d)) {
+				if (last.Action == EditActions.Insert && (address >= last.startAddress && address <= last.endAddress + 1)) {
 					List<byte> lst = last.values;
 					int shift = (int)(address - last.startAddress - 1);
 					for (int i = 0; i < b.Length; i++) {

@@ -753,7 +753,7 @@ namespace HexViewer {
             this.labelSelectedAddress.Text = String.Format("{0:X8}", e.Address) + "(Hex)/" + e.Address.ToString("###,##0") + "(Dec)";
             // Two hex digits, one byte.
             this.hexEditBox1.Length = 2;
-            this.hexEditBox1.Value = (ulong)e.Value;
+            this.hexEditBox1.Value = e.Value;
         }
 
         private void Form1_DragEnter(object sender, DragEventArgs e) {

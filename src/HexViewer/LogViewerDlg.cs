@@ -63,7 +63,7 @@ namespace HexViewer
             });
             loggerViewer1.AllColumns[1].AspectGetter = (x) =>
             {
-                string line = ((x as RawListItem).unParsedLine);
+                string line = (x as RawListItem).unParsedLine;
                 int timeColumnEndIndex = line.IndexOf(":");
                 if (timeColumnEndIndex != -1)
                 {
@@ -91,8 +91,7 @@ namespace HexViewer
             };
             loggerViewer1.AllColumns[2].AspectGetter = (x) =>
             {
-                RawListItem rawItem = ((x as RawListItem));
-                string line = rawItem.unParsedLine;
+                string line = (x as RawListItem).unParsedLine;
                 string[] splittedLine;
                 // The type is the second colon-separated field and is returned untrimmed, unlike
                 // the message.
@@ -103,7 +102,7 @@ namespace HexViewer
             };
             loggerViewer1.AllColumns[3].AspectGetter = (x) =>
             {
-                string line = ((x as RawListItem).unParsedLine);
+                string line = (x as RawListItem).unParsedLine;
                 int timeColumnEndIndex = line.IndexOf(":");
                 if (timeColumnEndIndex != -1)
                 {

@@ -137,7 +137,7 @@ namespace HexViewer
             {
                 // This fallback is used when no viewer font was stored (null) or the stored one
                 // cannot be converted.
-                return new Font("Courier New", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+                return new Font("Courier New", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             }
         }
         public void setViewerFont(Font newFont)

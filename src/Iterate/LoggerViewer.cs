@@ -329,7 +329,7 @@ namespace Iterate
         }
         if (colcount > 0)
         {
-          this.Columns[colcount - 1].Width = (int)(this.ClientSize.Width - otherwidth);
+          this.Columns[colcount - 1].Width = this.ClientSize.Width - otherwidth;
         }
       }
     }
@@ -674,13 +674,11 @@ namespace Iterate
         //
         // we do not process the first item (0), since it may be the title.
         //
-        string tempStr = "";
         // For example, with LineNumber 5 the lines at indexes 3, 2, 1 and 0 are checked in that
         // order.
         for (int i = LineNumber - 2; i >= 0; i--)
         {
-          tempStr = loggerLines[i].unParsedLine;
-          string[] readArr = tempStr.Split(separator);
+          string[] readArr = loggerLines[i].unParsedLine.Split(separator);
           if (readArr.Length > itemNo)
             if (readArr[itemNo].Length > 0)
               return readArr[itemNo].Trim();
@@ -745,11 +743,10 @@ namespace Iterate
       int offset = loggerLines.Count == 0 ? 0 : loggerLines[loggerLines.Count - 1].RowNumber;
       foreach (RawListItem RawItem in RawList)
       {
-    	RawListItem newItem = RawItem;
-      	newItem.RowNumber = RawItem.RowNumber + offset;
+      	RawItem.RowNumber = RawItem.RowNumber + offset;
       	if (m_preparse)
-      		newItem.preParsedLine = RawItem.unParsedLine.Split(m_preparseSeparator);
-        loggerLines.Add(newItem);
+      		RawItem.preParsedLine = RawItem.unParsedLine.Split(m_preparseSeparator);
+        loggerLines.Add(RawItem);
       }
     }
 
@@ -764,9 +761,8 @@ namespace Iterate
       foreach(RawListItem RawItem in RawList)
 	  {
       	if (m_preparse){
-      		RawListItem newItem = RawItem;
-      		newItem.preParsedLine = RawItem.unParsedLine.Split(m_preparseSeparator);
-      		loggerLines.Add(newItem);
+      		RawItem.preParsedLine = RawItem.unParsedLine.Split(m_preparseSeparator);
+      		loggerLines.Add(RawItem);
 	  	}
       	else{
         	loggerLines.Add(RawItem); }}
@@ -878,8 +874,8 @@ namespace Iterate
     
     
     /// <summary>
-    /// Margins come from the saved user settings. The saved landscape value is read here but
-    /// applied only in PageSetup.
+    /// Margins come from the saved user settings. The saved landscape value is applied only in
+    /// PageSetup.
     /// </summary>
     private void InitializePrinter()
     {
@@ -890,17 +886,11 @@ namespace Iterate
       //
       // Page Setup
       // 	for "Left", "Right", "Top", "Bottom", "Portrait or Landscape" page settings.
-      int iPagePrintPageSetupLeftMargin = HexViewer.Controller.userSettings.PagePrintPageSetupLeftMargin;
-      int iPagePrintPageSetupRightMargin = HexViewer.Controller.userSettings.PagePrintPageSetupRightMargin;
-      int iPagePrintPageSetupTopMargin = HexViewer.Controller.userSettings.PagePrintPageSetupTopMargin;
-      int iPagePrintPageSetupBottomMargin = HexViewer.Controller.userSettings.PagePrintPageSetupBottomMargin;
-      bool blnPagePrintPageSetupLanscape = HexViewer.Controller.userSettings.PagePrintPageSetupLanscape;
-
       pageSetupDialog1.Document = listViewPrinter1;
-      pageSetupDialog1.PageSettings.Margins.Left = iPagePrintPageSetupLeftMargin;
-      pageSetupDialog1.PageSettings.Margins.Right = iPagePrintPageSetupRightMargin;
-      pageSetupDialog1.PageSettings.Margins.Top = iPagePrintPageSetupTopMargin;
-      pageSetupDialog1.PageSettings.Margins.Bottom = iPagePrintPageSetupBottomMargin;
+      pageSetupDialog1.PageSettings.Margins.Left = HexViewer.Controller.userSettings.PagePrintPageSetupLeftMargin;
+      pageSetupDialog1.PageSettings.Margins.Right = HexViewer.Controller.userSettings.PagePrintPageSetupRightMargin;
+      pageSetupDialog1.PageSettings.Margins.Top = HexViewer.Controller.userSettings.PagePrintPageSetupTopMargin;
+      pageSetupDialog1.PageSettings.Margins.Bottom = HexViewer.Controller.userSettings.PagePrintPageSetupBottomMargin;
       //
       // Headers and footers
       //
@@ -974,19 +964,13 @@ namespace Iterate
     
     public void PageSetup()
     {
-      int iPagePrintPageSetupLeftMargin = HexViewer.Controller.userSettings.PagePrintPageSetupLeftMargin;
-      int iPagePrintPageSetupRightMargin = HexViewer.Controller.userSettings.PagePrintPageSetupRightMargin;
-      int iPagePrintPageSetupTopMargin = HexViewer.Controller.userSettings.PagePrintPageSetupTopMargin;
-      int iPagePrintPageSetupBottomMargin = HexViewer.Controller.userSettings.PagePrintPageSetupBottomMargin;
-      bool blnPagePrintPageSetupLanscape = HexViewer.Controller.userSettings.PagePrintPageSetupLanscape;
-
       // Settings are loaded again each time the dialog opens, and saved only when the user
       // confirms with OK.
       pageSetupDialog1.Document = listViewPrinter1;
-      pageSetupDialog1.PageSettings.Margins.Left = iPagePrintPageSetupLeftMargin;
-      pageSetupDialog1.PageSettings.Margins.Right = iPagePrintPageSetupRightMargin;
-      pageSetupDialog1.PageSettings.Margins.Top = iPagePrintPageSetupTopMargin;
-      pageSetupDialog1.PageSettings.Margins.Bottom = iPagePrintPageSetupBottomMargin;
+      pageSetupDialog1.PageSettings.Margins.Left = HexViewer.Controller.userSettings.PagePrintPageSetupLeftMargin;
+      pageSetupDialog1.PageSettings.Margins.Right = HexViewer.Controller.userSettings.PagePrintPageSetupRightMargin;
+      pageSetupDialog1.PageSettings.Margins.Top = HexViewer.Controller.userSettings.PagePrintPageSetupTopMargin;
+      pageSetupDialog1.PageSettings.Margins.Bottom = HexViewer.Controller.userSettings.PagePrintPageSetupBottomMargin;
       pageSetupDialog1.PageSettings.Landscape = HexViewer.Controller.userSettings.PagePrintPageSetupLanscape;
 
       pageSetupDialog1.EnableMetric = true;
