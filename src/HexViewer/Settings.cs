@@ -91,6 +91,9 @@ namespace HexViewer
             set { m_AddressViewMode = value; }
         }
 
+        /// <summary>
+        /// FirstColumnViewMode has no initializer and starts at the enum's zero value.
+        /// </summary>
         SyveNor.HexViewerControl.HexViewerDataDispalyModes m_FirstColumnViewMode;
         public SyveNor.HexViewerControl.HexViewerDataDispalyModes FirstColumnViewMode
         {
@@ -98,9 +101,6 @@ namespace HexViewer
             set { m_FirstColumnViewMode = value; }
         }
         
-        /// <summary>
-        /// FirstColumnViewMode has no initializer and starts at the enum's zero value.
-        /// </summary>
         SyveNor.HexViewerControl.HexViewerDataDispalyModes m_SecondColumnViewMode=SyveNor.HexViewerControl.HexViewerDataDispalyModes.Ansi;
         public SyveNor.HexViewerControl.HexViewerDataDispalyModes SecondColumnViewMode
         {
