@@ -208,13 +208,7 @@ namespace HexViewer {
                 hexVewerWithAdsControl2.Visible = false;
                 // Only one watcher exists at a time. The old one is unsubscribed and disposed
                 // first, so its events cannot fire while the file is being replaced.
-                if (m_FileWatcher != null) {
-                    m_FileWatcher.Changed -= new FileSystemEventHandler(m_FileWatcher_Changed);
-                    m_FileWatcher.Deleted -= new FileSystemEventHandler(m_FileWatcher_Deleted);
-                    m_FileWatcher.Renamed -= new RenamedEventHandler(m_FileWatcher_Renamed);
-                    m_FileWatcher.Dispose();
-                    m_FileWatcher = null;
-                }
+                ReleaseFileWatcher();
                 // If anything from here on throws, the old watcher is already gone and no new one
                 // is made, so no file is watched.
                 hexVewerWithAdsControl2.Cleanup();
@@ -283,8 +277,17 @@ namespace HexViewer {
 
         void m_FileWatcher_Deleted(object sender, FileSystemEventArgs e) {
             // The watcher is torn down on the watcher thread before marshalling, so no further
-            // events for the vanished file reach the form. It is read once, as in
-            // m_FileWatcher_Renamed.
+            // events for the vanished file reach the form.
+            ReleaseFileWatcher();
+            CloseView(e.FullPath);
+        }
+
+        /// <summary>
+        /// Removes the three handlers from the watcher, if there is one, and disposes it. The field
+        /// is read once, since the Deleted handler runs on a watcher thread while the UI thread may
+        /// drop the watcher.
+        /// </summary>
+        private void ReleaseFileWatcher() {
             FileSystemWatcher watcher = m_FileWatcher;
             if (watcher != null) {
                 watcher.Changed -= new FileSystemEventHandler(m_FileWatcher_Changed);
@@ -293,7 +296,6 @@ namespace HexViewer {
                 watcher.Dispose();
                 m_FileWatcher = null;
             }
-            CloseView(e.FullPath);
         }
 
         private void CloseView(string Name) {
@@ -431,13 +433,7 @@ namespace HexViewer {
         }
 
         private void toolStripMenuItemCloseFile_Click(object sender, EventArgs e) {
-            if (m_FileWatcher != null) {
-                m_FileWatcher.Changed -= new FileSystemEventHandler(m_FileWatcher_Changed);
-                m_FileWatcher.Deleted -= new FileSystemEventHandler(m_FileWatcher_Deleted);
-                m_FileWatcher.Renamed -= new RenamedEventHandler(m_FileWatcher_Renamed);
-                m_FileWatcher.Dispose();
-                m_FileWatcher = null;
-            }
+            ReleaseFileWatcher();
 
             Log.LogThis("Closing file", eloglevel.LogLevelInfo);
             hexVewerWithAdsControl2.Cleanup();

@@ -79,27 +79,18 @@ namespace Iterate
     	set{ m_preparse = value;}
     }
     
-    public LoggerViewer( System.ComponentModel.IContainer container )
+    /// <summary>
+    /// Builds the control as the parameterless constructor does, then joins the container.
+    /// </summary>
+    public LoggerViewer( System.ComponentModel.IContainer container ) : this()
     {
         ///
         /// Required for Windows.Forms Class Composition Designer support
         ///
         container.Add(this);
-        //
-        // Initialize visual
-        //
-        InitializeComponent();        
-      
-        this.FullRowSelect = true;
-        
-        this.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(LoggerViewer_ColumnClick);
-        this.Resize += new System.EventHandler(LoggerViewer_Resize);
-        this.timer1.Tick += new System.EventHandler(timer1_Tick);
         this.HideSelection = false;
-        this.ContextMenuStrip = contextMenuStrip1;
         
         this.OnAutoRefreshChaged();    
-        InitializePrinter();
         
         // A font setting that is missing or unreadable leaves the default font in place.
         try
